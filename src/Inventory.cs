@@ -1,0 +1,42 @@
+/*
+ * Stores added item objects in a list and drives the animator's Open flag, toggled by
+ * OpenInventory.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Inventory : MonoBehaviour
+{
+    public List<GameObject> items = new List<GameObject>();
+    public Animator anim;
+
+    bool inventoryOpen;
+
+    public void AddItem(GameObject item)
+    {
+        items.Add(item);
+    }
+
+    public void OpenInventory()
+    {
+        if(!inventoryOpen)
+        {
+            anim.SetBool("Open", true);
+            inventoryOpen = true;
+        }
+        else
+        {
+            inventoryOpen = false;
+            CloseInventory();
+        }
+    }
+
+    /// <summary>
+    /// Leaves inventoryOpen unchanged, so after a direct close the next OpenInventory call takes
+    /// the closing branch.
+    /// </summary>
+    public void CloseInventory()
+    {
+        anim.SetBool("Open", false);
+    }
+}
