@@ -53,7 +53,11 @@ public class PlayerMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-           
+        onGround = Physics2D.OverlapCircle(transform.position, checkRadius, Ground);
+        if(canMove && onGround && Input.GetKeyDown(KeyCode.Space))
+        {
+            rb.velocity = new Vector2(rb.velocity.x, jumpForce);
+        }
     }
 
     public void Walk()

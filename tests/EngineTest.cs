@@ -12,4 +12,20 @@ public abstract class EngineTest
     }
 
     protected static T Add<T>() where T : Component, new() => new GameObject().AddComponent<T>();
+
+    /// <summary>The hero as the scene holds him: speed 4, fastSpeed 8, jumpForce 5, the Ground layer 8.</summary>
+    protected static PlayerMovement Hero()
+    {
+        GameObject body = new GameObject("Hero");
+        body.AddComponent<Rigidbody2D>();
+        body.AddComponent<Animator>();
+        body.AddComponent<SpriteRenderer>();
+        PlayerMovement hero = body.AddComponent<PlayerMovement>();
+        hero.speed = 4;
+        hero.fastSpeed = 8;
+        hero.jumpForce = 5;
+        hero.checkRadius = 0.2f;
+        hero.Ground = 1 << 8;
+        return hero;
+    }
 }
