@@ -13,6 +13,13 @@ public abstract class EngineTest
 
     protected static T Add<T>() where T : Component, new() => new GameObject().AddComponent<T>();
 
+    protected static GameObject Thing(bool active)
+    {
+        GameObject thing = new GameObject();
+        thing.SetActive(active);
+        return thing;
+    }
+
     /// <summary>The hero as the scene holds him: speed 4, fastSpeed 8, jumpForce 5, the Ground layer 8.</summary>
     protected static PlayerMovement Hero()
     {

@@ -20,4 +20,26 @@ public class MenuTests : EngineTest
         Assert.True(Host.Quit);
         Assert.Contains("Игра Закрылась", log.ToString());
     }
+
+    [Fact]
+    public void ExtraLevelsShowOnlyOnceUnlocked()
+    {
+        SafeDLC locked = ExtraLevelsMenu(true);
+        Host.Frame();
+        Assert.False(locked.DLC1.activeSelf || locked.DLC2.activeSelf || locked.DLC3.activeSelf);
+
+        locked.SaveUnlockDLC();
+        SafeDLC unlocked = ExtraLevelsMenu(false);
+        Host.Frame();
+        Assert.True(unlocked.DLC1.activeSelf && unlocked.DLC2.activeSelf && unlocked.DLC3.activeSelf);
+    }
+
+    static SafeDLC ExtraLevelsMenu(bool shown)
+    {
+        SafeDLC menu = Add<SafeDLC>();
+        menu.DLC1 = Thing(shown);
+        menu.DLC2 = Thing(shown);
+        menu.DLC3 = Thing(shown);
+        return menu;
+    }
 }
