@@ -32,11 +32,11 @@ public class Inventory : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaves inventoryOpen unchanged, so after a direct close the next OpenInventory call takes
-    /// the closing branch.
+    /// Clears inventoryOpen too, so after a direct close the next OpenInventory call opens again.
     /// </summary>
     public void CloseInventory()
     {
         anim.SetBool("Open", false);
+        inventoryOpen = false;
     }
 }

@@ -65,5 +65,6 @@ public class MusicPlayer : MonoBehaviour
     public void CloseMusic()
     {
         anim.SetBool("OpenMusicPlayer", false);
+        musicPlayerOpen = false;
     }
 }

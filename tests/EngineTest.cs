@@ -20,6 +20,14 @@ public abstract class EngineTest
         return thing;
     }
 
+    /// <summary>Something to eat, as the dish prefabs are: an object with a sprite.</summary>
+    protected static GameObject Food()
+    {
+        GameObject food = new GameObject();
+        food.AddComponent<SpriteRenderer>().sprite = new Sprite();
+        return food;
+    }
+
     /// <summary>The hero as the scene holds him: speed 4, fastSpeed 8, jumpForce 5, the Ground layer 8.</summary>
     protected static PlayerMovement Hero()
     {
