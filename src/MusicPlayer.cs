@@ -23,6 +23,7 @@ public class MusicPlayer : MonoBehaviour
     public void PlayMusic()
     {
         audioSource.Stop();
+        StopAllCoroutines();
 
         int songIndex = Random.Range(0, musics.Length);
         while (songIndex == lastSongIndex && musics.Length > 1)
@@ -46,6 +47,7 @@ public class MusicPlayer : MonoBehaviour
     public void StopMusic()
     {
         audioSource.Stop();
+        StopAllCoroutines();
     }
 
     public void OpenMusic()

@@ -30,6 +30,7 @@ public class Radio : MonoBehaviour
     public void Play()
     {
         audioSource.Stop();
+        StopAllCoroutines();
 
         int songIndex = Random.Range(0, musics.Length);
         while (songIndex == lastSongIndex && musics.Length > 1)
