@@ -1,6 +1,5 @@
 /*
- * Switches both lights on only when E goes down in the same frame that something enters this
- * trigger.
+ * Switches both lights on when E goes down while something stays inside this trigger.
  */
 using UnityEngine;
 
@@ -8,7 +7,7 @@ public class LightAnim : MonoBehaviour
 {
     public Animator Light1;
     public Animator Light2;
-    private void OnTriggerEnter2D(Collider2D other)
+    private void OnTriggerStay2D(Collider2D other)
     {
         if(Input.GetKeyDown(KeyCode.E))
         {

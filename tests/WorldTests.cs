@@ -44,4 +44,33 @@ public class WorldTests : EngineTest
         Assert.Equal(1, hero.countToFirstEnding);
         Assert.Equal(new[] { sprites[0], sprites[2], null, null }, slots.itemImages.Select(image => image.enabled ? image.sprite : null));
     }
+
+    [Fact]
+    public void LightsSwitchByButtonAndByEInsideTheTrigger()
+    {
+        OffOnLight lamp = Add<OffOnLight>();
+        lamp.Light1 = Add<Animator>();
+        lamp.Light2 = Add<Animator>();
+        lamp.OnLight();
+        Assert.True(lamp.Light1.GetBool("Light1On") && lamp.Light2.GetBool("Light2On"));
+        lamp.OnLight();
+        Assert.False(lamp.Light1.GetBool("Light1On") || lamp.Light2.GetBool("Light2On"));
+        lamp.OnLight();
+        Assert.True(lamp.Light1.GetBool("Light1On") && lamp.Light2.GetBool("Light2On"));
+
+        LightAnim room = Add<LightAnim>();
+        room.Light1 = Add<Animator>();
+        room.Light2 = Add<Animator>();
+        Collider2D hero = Add<CircleCollider2D>();
+        room.gameObject.SendMessage("OnTriggerEnter2D", hero);
+        for (int i = 0; i < 3; i++)
+        {
+            room.gameObject.SendMessage("OnTriggerStay2D", hero);
+            Host.Frame();
+        }
+        Assert.False(room.Light1.GetBool("Light1On") || room.Light2.GetBool("Light2On"));
+        Host.Press(KeyCode.E);
+        room.gameObject.SendMessage("OnTriggerStay2D", hero);
+        Assert.True(room.Light1.GetBool("Light1On") && room.Light2.GetBool("Light2On"));
+    }
 }
