@@ -41,16 +41,14 @@ public class DialogWithHomeless : MonoBehaviour
 
     public void NextDialogue()
     {
-        if(currentDialogue < dialogueStrings.Length)
+        if(currentDialogue < dialogueStrings.Length - 1)
         {
             currentDialogue++;
             dialogueBox.text = dialogueStrings[currentDialogue];
         }
-
-        // With three lines, the second call sets index 2, which is Length - 1, so the panel closes
-        // in that same call.
-        if(currentDialogue >= dialogueStrings.Length - 1)
+        else
         {
+            // The press made while the last line is shown ends the conversation.
             EndDialogue();
         }
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class HeroTests : EngineTest
@@ -75,5 +76,36 @@ public class HeroTests : EngineTest
         Assert.Equal(new Vector2(0, 0), hero.rb.velocity);
         Assert.False(hero.anim.GetBool("Run"));
         Assert.False(hero.sr.flipX);
+    }
+
+    [Fact]
+    public void DialogueShowsEveryLineThenFreesTheHero()
+    {
+        PlayerMovement hero = Hero();
+        DialogWithHomeless talk = Add<DialogWithHomeless>();
+        CircleCollider2D trigger = talk.gameObject.AddComponent<CircleCollider2D>();
+        talk.playerMovement = hero;
+        talk.dialogueStrings = new[] { "one", "two", "three" };
+        talk.dialogueBox = Add<Text>();
+        talk.dialog = Thing(false);
+        Host.SetAxis("Horizontal", 1);
+        Host.Press(KeyCode.LeftShift);
+        Host.Frame();
+
+        talk.gameObject.SendMessage("OnTriggerEnter2D", hero.gameObject.AddComponent<CircleCollider2D>());
+        Assert.False(hero.canMove);
+        Assert.False(hero.anim.GetBool("Run"));
+        Assert.Equal(0, hero.anim.GetFloat("moveX"));
+        Assert.Equal("one", talk.dialogueBox.text);
+        talk.NextDialogue();
+        Assert.Equal("two", talk.dialogueBox.text);
+        talk.NextDialogue();
+        Assert.Equal("three", talk.dialogueBox.text);
+        Assert.True(talk.dialog.activeSelf);
+
+        talk.NextDialogue();
+        Assert.True(hero.canMove);
+        Assert.False(trigger.enabled);
+        Assert.False(talk.dialog.activeSelf);
     }
 }
