@@ -43,4 +43,22 @@ public abstract class EngineTest
         hero.Ground = 1 << 8;
         return hero;
     }
+
+    /// <summary>The hero running right, with the collider that he enters triggers with.</summary>
+    protected static PlayerMovement RunningHero()
+    {
+        PlayerMovement hero = Hero();
+        hero.gameObject.AddComponent<CircleCollider2D>();
+        Host.SetAxis("Horizontal", 1);
+        Host.Press(KeyCode.LeftShift);
+        Host.Frame();
+        return hero;
+    }
+
+    protected static void AssertFrozenIdle(PlayerMovement hero)
+    {
+        Assert.False(hero.canMove);
+        Assert.False(hero.anim.GetBool("Run"));
+        Assert.Equal(0, hero.anim.GetFloat("moveX"));
+    }
 }

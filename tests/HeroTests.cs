@@ -81,21 +81,16 @@ public class HeroTests : EngineTest
     [Fact]
     public void DialogueShowsEveryLineThenFreesTheHero()
     {
-        PlayerMovement hero = Hero();
+        PlayerMovement hero = RunningHero();
         DialogWithHomeless talk = Add<DialogWithHomeless>();
         CircleCollider2D trigger = talk.gameObject.AddComponent<CircleCollider2D>();
         talk.playerMovement = hero;
         talk.dialogueStrings = new[] { "one", "two", "three" };
         talk.dialogueBox = Add<Text>();
         talk.dialog = Thing(false);
-        Host.SetAxis("Horizontal", 1);
-        Host.Press(KeyCode.LeftShift);
-        Host.Frame();
 
-        talk.gameObject.SendMessage("OnTriggerEnter2D", hero.gameObject.AddComponent<CircleCollider2D>());
-        Assert.False(hero.canMove);
-        Assert.False(hero.anim.GetBool("Run"));
-        Assert.Equal(0, hero.anim.GetFloat("moveX"));
+        talk.gameObject.SendMessage("OnTriggerEnter2D", hero.GetComponent<Collider2D>());
+        AssertFrozenIdle(hero);
         Assert.Equal("one", talk.dialogueBox.text);
         talk.NextDialogue();
         Assert.Equal("two", talk.dialogueBox.text);
@@ -107,5 +102,50 @@ public class HeroTests : EngineTest
         Assert.True(hero.canMove);
         Assert.False(trigger.enabled);
         Assert.False(talk.dialog.activeSelf);
+    }
+
+    [Fact]
+    public void WallpaperFreezesTheHeroWhileWatched()
+    {
+        PlayerMovement hero = RunningHero();
+        WallpaperOpen wall = Add<WallpaperOpen>();
+        wall.playerMovement = hero;
+        wall.wallPaper = Thing(false);
+        wall.EButton = Thing(false);
+        wall.textOfWallPaper = Thing(false);
+
+        wall.WatchWallPaper();
+        Assert.True(wall.wallPaper.activeSelf);
+        AssertFrozenIdle(hero);
+        wall.OpenTextOfWallPaper();
+        Assert.True(wall.textOfWallPaper.activeSelf);
+        wall.CloseTextOfWallPaper();
+        Assert.False(wall.textOfWallPaper.activeSelf);
+
+        wall.CloseWallPaper();
+        Assert.False(wall.wallPaper.activeSelf);
+        Assert.True(wall.EButton.activeSelf);
+        Assert.True(hero.canMove);
+    }
+
+    [Fact]
+    public void SimpleMoverWalksAndKeepsItsFacingWithoutInput()
+    {
+        GameObject body = new GameObject();
+        body.AddComponent<Rigidbody2D>().velocity = new Vector2(0, -1);
+        body.AddComponent<Animator>();
+        body.AddComponent<SpriteRenderer>();
+        PlayerController mover = body.AddComponent<PlayerController>();
+        mover.speed = 3;
+
+        Host.SetAxis("Horizontal", -1);
+        Host.Frame();
+        Assert.Equal(new Vector2(-3, -1), mover.rb.velocity);
+        Assert.Equal(1, mover.anim.GetFloat("moveX"));
+        Assert.True(mover.sr.flipX);
+        Host.SetAxis("Horizontal", 0);
+        Host.Frame();
+        Assert.Equal(0, mover.rb.velocity.x);
+        Assert.True(mover.sr.flipX);
     }
 }
