@@ -2,6 +2,7 @@
  * Plain stand-in for the Unity engine: objects, components and behaviours. Nothing is rendered and
  * no scene is loaded; Host runs the frames and finds the messages by name.
  */
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,12 +23,16 @@ namespace UnityEngine
             copy.components.Clear();
             foreach (Component component in original.components)
             {
-                Component clone = (Component)component.MemberwiseClone();
-                clone.gameObject = copy;
-                if (clone is MonoBehaviour behaviour)
+                // A new component with the original's public fields, as Unity copies what it serializes.
+                Component clone = (Component)Activator.CreateInstance(component.GetType());
+                foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
                 {
-                    behaviour.awoken = behaviour.started = false;
+                    if (!field.IsInitOnly)
+                    {
+                        field.SetValue(clone, field.GetValue(component));
+                    }
                 }
+                clone.gameObject = copy;
                 copy.components.Add(clone);
             }
             copy.SetActive(original.activeSelf);
