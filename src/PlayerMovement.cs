@@ -58,6 +58,11 @@ public class PlayerMovement : MonoBehaviour
         {
             rb.velocity = new Vector2(rb.velocity.x, jumpForce);
         }
+        // Key-down is read here, as a frame without a physics step would miss it in Run.
+        if(canMove && Input.GetKey(KeyCode.LeftShift) && Input.GetKeyDown(KeyCode.Space))
+        {
+            speedLock = true;
+        }
     }
 
     public void Walk()
@@ -75,11 +80,6 @@ public class PlayerMovement : MonoBehaviour
         {
             anim.SetBool("Run", true);
             realSpeed = fastSpeed;
-
-            if(Input.GetKeyDown(KeyCode.Space))
-            {
-                speedLock = true;
-            }
         }
         else
         {
