@@ -63,15 +63,7 @@ public class AudioTests : EngineTest
         Assert.False(player.audioSource.isPlaying);
         Assert.Equal(played, player.audioSource.played.Count);
 
-        player.OpenMusic();
-        Assert.True(panel.GetBool("OpenMusicPlayer"));
-        player.OpenMusic();
-        Assert.False(panel.GetBool("OpenMusicPlayer"));
-        player.OpenMusic();
-        player.CloseMusic();
-        Assert.False(panel.GetBool("OpenMusicPlayer"));
-        player.OpenMusic();
-        Assert.True(panel.GetBool("OpenMusicPlayer"));
+        AssertOpenToggles(player.OpenMusic, player.CloseMusic, panel, "OpenMusicPlayer");
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -60,5 +61,19 @@ public abstract class EngineTest
         Assert.False(hero.canMove);
         Assert.False(hero.anim.GetBool("Run"));
         Assert.Equal(0, hero.anim.GetFloat("moveX"));
+    }
+
+    /// <summary>Open toggles the panel's flag, and after a direct close the next open opens.</summary>
+    protected static void AssertOpenToggles(Action open, Action close, Animator panel, string flag)
+    {
+        open();
+        Assert.True(panel.GetBool(flag));
+        open();
+        Assert.False(panel.GetBool(flag));
+        open();
+        close();
+        Assert.False(panel.GetBool(flag));
+        open();
+        Assert.True(panel.GetBool(flag));
     }
 }

@@ -26,15 +26,7 @@ public class WorldTests : EngineTest
             inventory.AddItem(item);
         }
 
-        inventory.OpenInventory();
-        Assert.True(panel.GetBool("Open"));
-        inventory.OpenInventory();
-        Assert.False(panel.GetBool("Open"));
-        inventory.OpenInventory();
-        inventory.CloseInventory();
-        Assert.False(panel.GetBool("Open"));
-        inventory.OpenInventory();
-        Assert.True(panel.GetBool("Open"));
+        AssertOpenToggles(inventory.OpenInventory, inventory.CloseInventory, panel, "Open");
 
         Host.Frame();
         Assert.Equal(new[] { sprites[0], sprites[1], sprites[2], null }, slots.itemImages.Select(image => image.enabled ? image.sprite : null));
