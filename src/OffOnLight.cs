@@ -12,7 +12,7 @@ public class OffOnLight : MonoBehaviour
     public Animator Light1;
     public Animator Light2;
 
-    bool light1On = true;
+    bool lightsOff = true;
 
 
     public void OnTriggerEnter2D(Collider2D other)
@@ -26,17 +26,17 @@ public class OffOnLight : MonoBehaviour
 
     public void OnLight()
     {
-        // light1On starts true, so the first call turns the lights on and the second turns them
+        // lightsOff starts true, so the first call turns the lights on and the second turns them
         // off.
-        if(light1On)
+        if(lightsOff)
         {
-            light1On = !light1On;
+            lightsOff = !lightsOff;
             Light1.SetBool("Light1On", true);
             Light2.SetBool("Light2On", true);
         }
-        else if(!light1On)
+        else if(!lightsOff)
         {
-            light1On = !light1On;
+            lightsOff = !lightsOff;
             Light1.SetBool("Light1On", false);
             Light2.SetBool("Light2On", false);
         }       
