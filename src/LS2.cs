@@ -25,8 +25,7 @@ public class LS2 : MonoBehaviour
         while (!oper.isDone)
 
         {
-            float newvalue = oper.progress / 0.9f;
-            LoadSlider.value = newvalue;
+            LoadSlider.value = oper.progress / 0.9f;
             yield return null;
         }
 

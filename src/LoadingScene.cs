@@ -26,8 +26,7 @@ public class LoadingScene : MonoBehaviour
         {
             // Async loads report at most 0.9 before activation, so 0.45 shows as 0.5 and 0.9 fills
             // the bar.
-            float newvalue = oper.progress / 0.9f;
-            LoadSlider.value = newvalue;
+            LoadSlider.value = oper.progress / 0.9f;
             yield return null;
         }
 
