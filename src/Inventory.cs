@@ -26,7 +26,6 @@ public class Inventory : MonoBehaviour
         }
         else
         {
-            inventoryOpen = false;
             CloseInventory();
         }
     }

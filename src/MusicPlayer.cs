@@ -61,7 +61,6 @@ public class MusicPlayer : MonoBehaviour
         else
         {
             CloseMusic();
-            musicPlayerOpen = false;
         }
     }
     public void CloseMusic()
